@@ -1,0 +1,9 @@
+namespace MiraLor.Utils.Analytics;
+
+public enum CompareAction
+{
+    begin,
+    launch,
+    cancel,
+    error
+}

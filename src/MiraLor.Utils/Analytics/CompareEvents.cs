@@ -1,0 +1,6 @@
+namespace MiraLor.Utils.Analytics;
+
+internal enum CompareEvents
+{
+    compare_documents
+}

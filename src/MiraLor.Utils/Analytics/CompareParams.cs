@@ -1,0 +1,9 @@
+namespace MiraLor.Utils.Analytics;
+
+internal enum CompareParams
+{
+    formatting,
+    case_changes,
+    tables,
+    error_message
+}

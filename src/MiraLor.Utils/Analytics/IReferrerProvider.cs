@@ -1,0 +1,6 @@
+namespace MiraLor.Utils.Analytics;
+
+public interface IReferrerProvider
+{
+    string Referrer { get; }
+}

@@ -1,0 +1,7 @@
+namespace MiraLor.Utils.Analytics;
+
+public static class MissingFontsParams
+{
+    public const string file_ext = nameof(file_ext);
+    public const string font_name = nameof(font_name);
+}

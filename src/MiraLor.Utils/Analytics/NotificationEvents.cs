@@ -1,0 +1,6 @@
+namespace MiraLor.Utils.Analytics;
+
+public static class NotificationEvents
+{
+    public const string notification = nameof(notification);
+}
