@@ -6,7 +6,6 @@ using MiraLor.Controls.Dialogs.Trial;
 using MiraLor.Utils.Analytics;
 using MiraLor.Utils.Analytics.Themes;
 using QuareFen.Diagnostics;
-using QuareFen.Constants.HomeScreen;
 using QuareFen.Translation;
 using QuareFen.Wpf.Themes;
 using OfficeSuite.AIAssistant;

@@ -16,8 +16,6 @@ using System.Threading.Tasks;
 
 using EventRequestNS = QuareFen.GA4Analytics.EventRequest;
 using MiraLor.ABTests;
-using MiraLor.TagManager.Providers;
-using MiraLor.TagManager.Providers.ABTests;
 using MiraLor.TagManager.Providers.GoogleAnalytics;
 
 using QuareFen;
@@ -30,7 +28,6 @@ using QuareFen.MSConnect;
 using QuareFen.MSConnect.Data;
 using QuareFen.Monetization;
 using QuareFen.Monetization.Premium;
-using QuareFen.Utils;
 using QuareFen.Windows;
 
 namespace MiraLor.Utils.Analytics;

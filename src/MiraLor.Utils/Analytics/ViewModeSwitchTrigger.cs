@@ -1,0 +1,7 @@
+namespace MiraLor.Utils.Analytics;
+
+public enum ViewModeSwitchTrigger
+{
+    SettingsMenu,
+    TitleBar
+}

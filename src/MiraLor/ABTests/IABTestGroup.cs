@@ -1,0 +1,7 @@
+#nullable enable
+namespace MiraLor.ABTests;
+
+public interface IABTestGroup
+{
+    string? ABTestGroup { get; }
+}

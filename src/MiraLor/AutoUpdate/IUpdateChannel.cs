@@ -1,0 +1,6 @@
+namespace MiraLor.AutoUpdate;
+
+public interface IUpdateChannel
+{
+    UpdateChannel GetUpdateChannel();
+}

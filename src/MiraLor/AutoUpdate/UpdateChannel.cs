@@ -1,0 +1,6 @@
+namespace MiraLor.AutoUpdate;
+
+public enum UpdateChannel
+{
+    Stable
+}

@@ -1,0 +1,3 @@
+namespace MiraLor.GA4Analytics;
+
+public sealed record TransportConfig(string MeasurementId, string ApiSecret, bool Debug);

@@ -1,0 +1,7 @@
+#nullable enable
+namespace MiraLor.Partners;
+
+public interface IPartnerProvider
+{
+    bool TryProvide(out string? partnerName);
+}

@@ -1,0 +1,6 @@
+namespace QuareFen.Core.Contracts.Interfaces;
+
+public enum DeploymentType
+{
+    Exe
+}

@@ -1,0 +1,7 @@
+#nullable enable
+namespace QuareFen.MSConnect.Data;
+
+public class ChannelProduct
+{
+    public string? Channel { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace QuareFen.Translation;
+
+public enum TranslateClose
+{
+    BackToOriginalDocument,
+    WindowClose
+}

@@ -1,0 +1,7 @@
+namespace QuareFen.Translation;
+
+public enum TranslateResult
+{
+    NotDownloaded,
+    Downloaded
+}

@@ -1,0 +1,6 @@
+namespace QuareFen.Windows;
+
+public interface IDeviceInfoLoader
+{
+    DeviceInfo2 Load();
+}

@@ -1,0 +1,7 @@
+namespace QuareFen.Wpf.Themes;
+
+public enum ApplicationTheme
+{
+    Light,
+    Dark
+}

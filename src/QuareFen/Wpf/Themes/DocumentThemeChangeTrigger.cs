@@ -1,0 +1,9 @@
+namespace QuareFen.Wpf.Themes;
+
+public enum DocumentThemeChangeTrigger
+{
+    AppStart,
+    ApplicationThemeChange,
+    DocumentThemeChange,
+    SettingsChange
+}

@@ -1,0 +1,9 @@
+namespace QuareFen.Wpf.Themes;
+
+public enum ThemeChangeTrigger
+{
+    AppStart,
+    ThemeChange,
+    SettingsChange,
+    SystemSettingsChange
+}

@@ -1,0 +1,6 @@
+namespace QuareFen.Wpf.Themes;
+
+public enum UserPreferenceThemeMode
+{
+    System
+}
