@@ -93,9 +93,9 @@ public sealed class Ga4Collector : IDisposable
             validationMessages.Add(ValidationMessage("client_id", "client_id is required."));
         }
 
-        foreach (JsonNode? ev in body["events"]?.AsArray() ?? new JsonArray())
+        foreach (JsonNode? eventNode in body["events"]?.AsArray() ?? new JsonArray())
         {
-            string? name = (string?)ev?["name"];
+            string? name = (string?)eventNode?["name"];
             if (string.IsNullOrEmpty(name))
             {
                 validationMessages.Add(ValidationMessage("events.name", "An event has no name."));
@@ -104,7 +104,7 @@ public sealed class Ga4Collector : IDisposable
 
             ReceivedEvent received = new ReceivedEvent(path, context.Request.QueryString["measurement_id"],
                 context.Request.QueryString["api_secret"], (string?)body["client_id"], (string?)body["user_id"],
-                body["user_properties"]?.AsObject() ?? new JsonObject(), name, ev!["params"]?.AsObject() ?? new JsonObject());
+                body["user_properties"]?.AsObject() ?? new JsonObject(), name, eventNode!["params"]?.AsObject() ?? new JsonObject());
             Console.WriteLine($"GA4 collector <- {name} {received.Params.ToJsonString()}");
             lock (events)
             {

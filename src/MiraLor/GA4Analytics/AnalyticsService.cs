@@ -31,9 +31,9 @@ public sealed class AnalyticsService : IAnalyticsService
     {
         JsonObject body = request.ToJson();
         long engagementTimeMsec = TakeEngagementTime();
-        foreach (JsonNode ev in body["events"].AsArray())
+        foreach (JsonNode eventNode in body["events"].AsArray())
         {
-            ev["params"]["engagement_time_msec"] = engagementTimeMsec;
+            eventNode["params"]["engagement_time_msec"] = engagementTimeMsec;
         }
 
         string path = transportConfig.Debug ? "/debug/mp/collect" : "/mp/collect";

@@ -15,9 +15,9 @@ public sealed class Factory
         this.userProperties = userProperties;
     }
 
-    public Request Build(Event ev)
+    public Request Build(Event analyticsEvent)
     {
-        return new Request(clientId, userId, userProperties, ev);
+        return new Request(clientId, userId, userProperties, analyticsEvent);
     }
 
     public sealed class FactoryBuilder

@@ -12,14 +12,14 @@ public sealed class Request
     private readonly string clientId;
     private readonly string userId;
     private readonly IReadOnlyDictionary<string, string> userProperties;
-    private readonly Event ev;
+    private readonly Event analyticsEvent;
 
-    internal Request(string clientId, string userId, IReadOnlyDictionary<string, string> userProperties, Event ev)
+    internal Request(string clientId, string userId, IReadOnlyDictionary<string, string> userProperties, Event analyticsEvent)
     {
         this.clientId = clientId;
         this.userId = userId;
         this.userProperties = userProperties;
-        this.ev = ev;
+        this.analyticsEvent = analyticsEvent;
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ public sealed class Request
             body["user_id"] = userId;
         }
 
-        body["timestamp_micros"] = ev.TimestampMicros;
+        body["timestamp_micros"] = analyticsEvent.TimestampMicros;
 
         if (userProperties.Count > 0)
         {
@@ -47,12 +47,12 @@ public sealed class Request
         }
 
         JsonObject parameters = new JsonObject();
-        foreach (KeyValuePair<string, object> parameter in ev.Parameters)
+        foreach (KeyValuePair<string, object> parameter in analyticsEvent.Parameters)
         {
             parameters[parameter.Key] = JsonSerializer.SerializeToNode(parameter.Value, parameter.Value.GetType());
         }
 
-        body["events"] = new JsonArray(new JsonObject { ["name"] = ev.Name, ["params"] = parameters });
+        body["events"] = new JsonArray(new JsonObject { ["name"] = analyticsEvent.Name, ["params"] = parameters });
         return body;
     }
 }
