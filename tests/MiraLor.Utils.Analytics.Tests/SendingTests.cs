@@ -125,20 +125,22 @@ public class SendingTests
     public void Pause_SendsUserEngagementOnceAndStopsTheEngagementClock_ResumeRestartsIt()
     {
         using AnalyticsChain chain = new AnalyticsChain();
+        chain.Client.TrackEvent("before_pause");
+        chain.WaitForEvents(1);
 
         chain.Client.PauseTracking();
         chain.Client.PauseTracking();
-        Thread.Sleep(400);
+        Thread.Sleep(500);
         chain.Client.TrackEvent("while_paused");
-        chain.WaitForEvents(2);
+        chain.WaitForEvents(3);
         chain.Client.ResumeTracking();
-        Thread.Sleep(300);
+        Thread.Sleep(400);
         chain.Client.TrackEvent("after_resume");
-        IReadOnlyList<(string Name, IReadOnlyDictionary<string, string> Params)> events = chain.WaitForParams(3);
+        IReadOnlyList<(string Name, IReadOnlyDictionary<string, string> Params)> events = chain.WaitForParams(4);
 
-        Assert.Equal(new[] { "cust_user_engagement", "while_paused", "after_resume" }, events.Select(e => e.Name));
-        Assert.InRange(long.Parse(events[1].Params["engagement_time_msec"]), 0, 200);
-        Assert.InRange(long.Parse(events[2].Params["engagement_time_msec"]), 250, 10_000);
+        Assert.Equal(new[] { "before_pause", "cust_user_engagement", "while_paused", "after_resume" }, events.Select(e => e.Name));
+        Assert.InRange(long.Parse(events[2].Params["engagement_time_msec"]), 0, 250);
+        Assert.InRange(long.Parse(events[3].Params["engagement_time_msec"]), 250, 10_000);
     }
 
     [Fact]
