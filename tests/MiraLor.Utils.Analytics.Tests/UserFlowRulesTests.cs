@@ -29,13 +29,15 @@ public class UserFlowRulesTests
     }
 
     [Fact]
-    public void GetEmpty_GivesANewNotSetUserFlowEachTime()
+    public void GetEmpty_GivesANewNotSetUserFlowEachTime_ThatTakesAHint()
     {
         GA4UserFlowData empty = GA4UserFlowData.GetEmpty();
 
         Assert.Equal(("", "not_set", "", ""), (empty.HintType, empty.TriggeredBy, empty.Flow, empty.ScreenName));
         Assert.False(empty.IsFlowSet());
         Assert.NotEqual(empty.TrackingId, GA4UserFlowData.GetEmpty().TrackingId);
+        Assert.True(empty.TryAddHintType(GA4HintTypes.Sidepanel));
+        Assert.Equal(GA4HintTypes.Sidepanel, empty.HintType);
     }
 
     [Theory]
@@ -44,7 +46,8 @@ public class UserFlowRulesTests
     [InlineData(5, "Between2and5sec")]
     [InlineData(10, "Between5and10sec")]
     [InlineData(19.999, "Between10and20sec")]
-    [InlineData(20, "Above20sec")]
+    [InlineData(20, "Between10and20sec")]
+    [InlineData(20.001, "Above20sec")]
     public void ToAnalyticsInterval_PutsEachEdgeInItsInterval(double seconds, string interval)
     {
         Assert.Equal(interval, TimeSpan.FromSeconds(seconds).ToAnalyticsInterval());

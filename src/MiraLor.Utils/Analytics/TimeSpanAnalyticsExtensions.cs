@@ -23,7 +23,7 @@ internal static class TimeSpanAnalyticsExtensions
             return "Between5and10sec";
         }
 
-        if (seconds < 20)
+        if (seconds <= 20)
         {
             return "Between10and20sec";
         }

@@ -70,11 +70,11 @@ public class GA4UserFlowData
     public string ScreenName { get; protected set; }
 
     /// <summary> 
-    /// Returns true if hint type is not "no hint".
+    /// Returns true if hint type is neither empty nor "no hint".
     /// </summary>
     public bool IsHintSet()
     {
-        return HintType != GA4HintTypes.NoHint;
+        return !string.IsNullOrWhiteSpace(HintType) && HintType != GA4HintTypes.NoHint;
     }
 
     /// <summary> 
