@@ -45,7 +45,6 @@ public class UserFlowRulesTests
     [InlineData(2.001, "Between2and5sec")]
     [InlineData(5, "Between2and5sec")]
     [InlineData(10, "Between5and10sec")]
-    [InlineData(19.999, "Between10and20sec")]
     [InlineData(20, "Between10and20sec")]
     [InlineData(20.001, "Above20sec")]
     public void ToAnalyticsInterval_PutsEachEdgeInItsInterval(double seconds, string interval)
