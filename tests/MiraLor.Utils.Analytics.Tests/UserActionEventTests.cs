@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MiraLor.Utils.Analytics.Tests;
 
-public class EventJobTests
+public class UserActionEventTests
 {
     [Fact]
     public void PurchaseFunnel_SendsEachStepWithOfferTypeSourceAndClickInterval()
